@@ -130,7 +130,7 @@ namespace StudentTrackingSystem.Tests
             DataLayer loaded = new DataLayer();
             loaded.SetValuetoStudentBL("Bob");
 
-            foreach (string name in Properties.Where(p => p != "RollNumber"))
+            foreach (string name in Properties)
             {
                 Assert.Equal(Get(Student("Bob"), name), Get(loaded, name));
             }

@@ -170,6 +170,7 @@ namespace StudentTrackingSystem.DataAccessLayer
                     Biology = Convert.ToString(reader["Biology"]);
                     Batch = Convert.ToString(reader["Batch"]);
                     EmailID = Convert.ToString(reader["EmailID"]);
+                    RollNumber = Convert.ToString(reader["RollNumber"]);
                     Photo = Convert.ToString(reader["Photo"]);
                 }
             }
