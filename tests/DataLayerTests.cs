@@ -47,9 +47,10 @@ namespace StudentTrackingSystem.Tests
             typeof(BLclass).GetProperty(property).SetValue(student, value);
         }
 
-        static string Get(BLclass student, string property)
+        // The student's 17 values, in the order of SaveAll's columns.
+        static string[] Values(BLclass student)
         {
-            return (string)typeof(BLclass).GetProperty(property).GetValue(student);
+            return Properties.Select(p => (string)typeof(BLclass).GetProperty(p).GetValue(student)).ToArray();
         }
 
         static string[] Names(DataTable table)
@@ -90,7 +91,7 @@ namespace StudentTrackingSystem.Tests
 
             Assert.Equal(new[] { "FirstName", "Initial", "LastName", "BirthDay", "Person", "ContactNumber", "Address", "Sex", "Stream", "Mathematics", "Physics", "Chemistry", "Biology", "Batch", "EmailID", "RollNumber", "Photo" },
                 students.Columns.Cast<DataColumn>().Select(c => c.ColumnName));
-            Assert.Equal(Properties.Select(p => Get(Student("Ann"), p)), students.Rows.Cast<DataRow>().Single().ItemArray);
+            Assert.Equal(Values(Student("Ann")), students.Rows.Cast<DataRow>().Single().ItemArray);
         }
 
         [Fact]
@@ -130,10 +131,7 @@ namespace StudentTrackingSystem.Tests
             DataLayer loaded = new DataLayer();
             loaded.SetValuetoStudentBL("Bob");
 
-            foreach (string name in Properties)
-            {
-                Assert.Equal(Get(Student("Bob"), name), Get(loaded, name));
-            }
+            Assert.Equal(Values(Student("Bob")), Values(loaded));
         }
 
         [Fact]
@@ -165,7 +163,7 @@ namespace StudentTrackingSystem.Tests
             DataLayer student = Student("", "");
 
             Assert.Equal(new[] { "N/a", "N/a", "N/a", "N/a", "N/a", "N/a", "N/a", "Male", "Medical", "N/a", "N/a", "N/a", "N/a", "Morning", "N/a", "Need To Decide", "No Photo Available" },
-                Properties.Select(p => Get(student, p)));
+                Values(student));
         }
 
         [Fact]
@@ -188,10 +186,7 @@ namespace StudentTrackingSystem.Tests
 
             data.SetValuetoStudentBL("Nobody");
 
-            foreach (string name in Properties)
-            {
-                Assert.Equal(Get(Student("Bob"), name), Get(data, name));
-            }
+            Assert.Equal(Values(Student("Bob")), Values(data));
         }
 
         [Fact]
