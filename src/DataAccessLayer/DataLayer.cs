@@ -15,7 +15,7 @@ namespace StudentTrackingSystem.DataAccessLayer
         /// in finally, so calls on the same instance must not overlap. The relative Data Source is
         /// resolved against the process working directory.
         /// </summary>
-        OleDbConnection conString = new OleDbConnection("provider=Microsoft.Jet.OLEDB.4.0;Data Source=BMSdb.mdb;");
+        OleDbConnection connection = new OleDbConnection("provider=Microsoft.Jet.OLEDB.4.0;Data Source=BMSdb.mdb;");
         OleDbCommand cmd;
         OleDbDataAdapter adapter;
         OleDbDataReader reader;
@@ -27,8 +27,8 @@ namespace StudentTrackingSystem.DataAccessLayer
             {
                 // Open must come before building the command, and the finally block closes it
                 // whether the query succeeds or fails.
-                conString.Open();
-                cmd = new OleDbCommand("Select Firstname from studentdb", conString);
+                connection.Open();
+                cmd = new OleDbCommand("Select Firstname from studentdb", connection);
 
                 adapter = new OleDbDataAdapter(cmd);
                 adapter.Fill(StudentSet);
@@ -46,7 +46,7 @@ namespace StudentTrackingSystem.DataAccessLayer
             }
             finally
             {
-                conString.Close();
+                connection.Close();
                 if (StudentSet != null)
                 {
                     StudentSet.Dispose();
@@ -58,10 +58,10 @@ namespace StudentTrackingSystem.DataAccessLayer
             DataSet StudentEditSet = new DataSet();
             try
             {
-                conString.Open();
+                connection.Open();
                 // Returns every column as stored, without renaming, for screens that need the full
                 // record.
-                cmd = new OleDbCommand("Select * from studentdb", conString);
+                cmd = new OleDbCommand("Select * from studentdb", connection);
                 adapter = new OleDbDataAdapter(cmd);
                 adapter.Fill(StudentEditSet);
               
@@ -73,7 +73,7 @@ namespace StudentTrackingSystem.DataAccessLayer
             }
             finally
             {
-                conString.Close();
+                connection.Close();
                 if (StudentEditSet != null)
                 {
                     StudentEditSet.Dispose();
@@ -85,8 +85,8 @@ namespace StudentTrackingSystem.DataAccessLayer
             System.Data.DataSet TeacherSet = new DataSet();
             try
             {
-                conString.Open();
-                cmd = new OleDbCommand("Select Firstname from teacherdb", conString);
+                connection.Open();
+                cmd = new OleDbCommand("Select Firstname from teacherdb", connection);
 
                 adapter = new OleDbDataAdapter(cmd);
                 adapter.Fill(TeacherSet);
@@ -102,7 +102,7 @@ namespace StudentTrackingSystem.DataAccessLayer
             }
             finally
             {
-                conString.Close();
+                connection.Close();
                 if (TeacherSet != null)
                 {
                     TeacherSet.Dispose();
@@ -114,8 +114,8 @@ namespace StudentTrackingSystem.DataAccessLayer
             System.Data.DataSet NonTechSet = new DataSet();
             try
             {
-                conString.Open();
-                cmd = new OleDbCommand("Select Firstname from nontechdb", conString);
+                connection.Open();
+                cmd = new OleDbCommand("Select Firstname from nontechdb", connection);
 
                 adapter = new OleDbDataAdapter(cmd);
                 adapter.Fill(NonTechSet);
@@ -130,7 +130,7 @@ namespace StudentTrackingSystem.DataAccessLayer
             }
             finally
             {
-                conString.Close();
+                connection.Close();
                 if (NonTechSet != null)
                 {
                     NonTechSet.Dispose();
@@ -142,10 +142,10 @@ namespace StudentTrackingSystem.DataAccessLayer
         {
             try
             {
-                conString.Open();
+                connection.Open();
                 // Only the first matching row is read, so when several students share a first name
                 // the record loaded is whichever one the provider returns first.
-                cmd = new OleDbCommand("SELECT studentdb.FirstName, studentdb.Initial, studentdb.LastName,studentdb.BirthDay,studentdb.Person,studentdb.ContactNumber, studentdb.Address, studentdb.Sex,studentdb.Stream , studentdb.Mathematics ,studentdb.Physics, studentdb.Chemistry ,studentdb.Biology , studentdb.Batch, studentdb.EmailID , studentdb.RollNumber,studentdb.Photo FROM studentdb WHERE FirstName=?", conString);
+                cmd = new OleDbCommand("SELECT studentdb.FirstName, studentdb.Initial, studentdb.LastName,studentdb.BirthDay,studentdb.Person,studentdb.ContactNumber, studentdb.Address, studentdb.Sex,studentdb.Stream , studentdb.Mathematics ,studentdb.Physics, studentdb.Chemistry ,studentdb.Biology , studentdb.Batch, studentdb.EmailID , studentdb.RollNumber,studentdb.Photo FROM studentdb WHERE FirstName=?", connection);
                 // Positional parameter for the single "?"; a null name is sent as an empty string
                 // so the query still runs.
                 cmd.Parameters.AddWithValue("@FirstName", str ?? string.Empty);
@@ -180,7 +180,7 @@ namespace StudentTrackingSystem.DataAccessLayer
             }
             finally
             {
-                conString.Close();
+                connection.Close();
                 // The reader is disposed after the connection is closed; both happen even when
                 // reading throws.
                 if (reader != null)
@@ -193,11 +193,11 @@ namespace StudentTrackingSystem.DataAccessLayer
         {
             try
             {
-                conString.Open();
+                connection.Open();
                 // OLE DB binds "?" placeholders by position, not by name, so the parameters below
                 // must be added in exactly the order of this column list; the "@" names are only
                 // labels.
-                cmd = new OleDbCommand("INSERT INTO studentdb (FirstName,Initial,  LastName,BirthDay,Person,ContactNumber,  Address, Sex,Stream ,  Mathematics ,Physics, Chemistry ,Biology , Batch, EmailID ,   RollNumber ,  Photo ) VALUES ( ?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?)", conString);
+                cmd = new OleDbCommand("INSERT INTO studentdb (FirstName,Initial,  LastName,BirthDay,Person,ContactNumber,  Address, Sex,Stream ,  Mathematics ,Physics, Chemistry ,Biology , Batch, EmailID ,   RollNumber ,  Photo ) VALUES ( ?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?,?)", connection);
                 cmd.Parameters.AddWithValue("@FirstName", FirstName ?? string.Empty);
                 cmd.Parameters.AddWithValue("@Initial", MiddleInitial ?? string.Empty);
                 cmd.Parameters.AddWithValue("@LastName", LastName ?? string.Empty);
@@ -226,7 +226,7 @@ namespace StudentTrackingSystem.DataAccessLayer
             }
             finally
             {
-                conString.Close();
+                connection.Close();
             }
         }
 
@@ -238,10 +238,10 @@ namespace StudentTrackingSystem.DataAccessLayer
                 // connection that was never opened.
                 if (str != String.Empty)
                 {
-                    conString.Open();
+                    connection.Open();
                     // Every row with this first name is removed, not just one, because first name
                     // is the only key used here.
-                    cmd = new OleDbCommand("DELETE FROM studentdb WHERE FirstName=?", conString);
+                    cmd = new OleDbCommand("DELETE FROM studentdb WHERE FirstName=?", connection);
                     cmd.Parameters.AddWithValue("@FirstName", str ?? string.Empty);
                     cmd.ExecuteNonQuery();
                 }
@@ -252,7 +252,7 @@ namespace StudentTrackingSystem.DataAccessLayer
             }
             finally
             {
-                conString.Close();
+                connection.Close();
             }
 
         }
