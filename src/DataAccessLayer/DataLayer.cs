@@ -138,7 +138,7 @@ namespace StudentTrackingSystem.DataAccessLayer
             }
         }
         // Laod Current Student**************************************
-        public void SetValuetoStudentBL(string str)
+        public void SetValuetoStudentBL(string firstName)
         {
             try
             {
@@ -148,7 +148,7 @@ namespace StudentTrackingSystem.DataAccessLayer
                 cmd = new OleDbCommand("SELECT studentdb.FirstName, studentdb.Initial, studentdb.LastName,studentdb.BirthDay,studentdb.Person,studentdb.ContactNumber, studentdb.Address, studentdb.Sex,studentdb.Stream , studentdb.Mathematics ,studentdb.Physics, studentdb.Chemistry ,studentdb.Biology , studentdb.Batch, studentdb.EmailID , studentdb.RollNumber,studentdb.Photo FROM studentdb WHERE FirstName=?", connection);
                 // Positional parameter for the single "?"; a null name is sent as an empty string
                 // so the query still runs.
-                cmd.Parameters.AddWithValue("@FirstName", str ?? string.Empty);
+                cmd.Parameters.AddWithValue("@FirstName", firstName ?? string.Empty);
                 reader = cmd.ExecuteReader();
                 // When no row matches, the inherited properties keep whatever values they already
                 // held from earlier loads or edits.
@@ -230,19 +230,19 @@ namespace StudentTrackingSystem.DataAccessLayer
             }
         }
 
-        public void DeleteValue(string str)
+        public void DeleteValue(string firstName)
         {
             try
             {
                 // An empty name skips the delete but still runs the finally block, which closes a
                 // connection that was never opened.
-                if (str != String.Empty)
+                if (firstName != String.Empty)
                 {
                     connection.Open();
                     // Every row with this first name is removed, not just one, because first name
                     // is the only key used here.
                     cmd = new OleDbCommand("DELETE FROM studentdb WHERE FirstName=?", connection);
-                    cmd.Parameters.AddWithValue("@FirstName", str ?? string.Empty);
+                    cmd.Parameters.AddWithValue("@FirstName", firstName ?? string.Empty);
                     cmd.ExecuteNonQuery();
                 }
             }
