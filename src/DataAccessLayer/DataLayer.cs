@@ -22,7 +22,7 @@ namespace StudentTrackingSystem.DataAccessLayer
 
         public DataTable LoadStudentGrid()
         {
-            System.Data.DataSet StudentSet = new DataSet();
+            DataSet StudentSet = new DataSet();
             try
             {
                 // Open must come before building the command, and the finally block closes it
@@ -82,7 +82,7 @@ namespace StudentTrackingSystem.DataAccessLayer
         }
         public DataTable LoadTeacherGrid()
         {
-            System.Data.DataSet TeacherSet = new DataSet();
+            DataSet TeacherSet = new DataSet();
             try
             {
                 connection.Open();
@@ -111,7 +111,7 @@ namespace StudentTrackingSystem.DataAccessLayer
         }
         public DataTable LoadNonTechGrid()
         {
-            System.Data.DataSet NonTechSet = new DataSet();
+            DataSet NonTechSet = new DataSet();
             try
             {
                 connection.Open();
